@@ -7,10 +7,11 @@ using Xunit;
 public class MenuTests : SceneTest
 {
 	static readonly Color Black = new Color(0f, 0f, 0f), Red = new Color(255f, 0f, 0f);
-	readonly Menu menu = Add<Menu>("Canvas");
+	readonly Menu menu;
 
 	public MenuTests()
 	{
+		menu = Add<Menu>("Canvas");
 		menu.text2 = Add<Text>("text2"); menu.text3 = Add<Text>("text3"); menu.text4 = Add<Text>("text4");
 		menu.text5 = Add<Text>("text5"); menu.text6 = Add<Text>("text6");
 		menu.Button1 = Add<Button>("Button1"); menu.Button2 = Add<Button>("Button2"); menu.Button3 = Add<Button>("Button3");
