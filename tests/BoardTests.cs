@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Example;
 
 public class JoystickTests : SceneTest
 {
@@ -27,32 +28,14 @@ public class JoystickTests : SceneTest
 	}
 }
 
-// The board mini-game: a board on the layer "Boarder" under a camera, clicked through Input.
+// The board mini-game as Example.Board builds it, clicked through Input.
 public class BoardTests : SceneTest
 {
 	readonly gameBoard board;
 
-	public BoardTests()
-	{
-		board = Add<gameBoard>("Board");
-		board.gameObject.layer = LayerMask.NameToLayer("Boarder");
-		board.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 0.1f, 8);
-		board.whitePiecePrefab = Add<Piece>("White").gameObject;
-		board.blackPiecePrefab = Add<PieceBlack>("Black").gameObject;
-		board.highlightPrefab = new GameObject("Highlight");
-		board.highlightPrefab.SetActive(false);
-		Add<Camera>("Main Camera").transform.position = new Vector3(-4, 10, -4);
-		Run(0.5f);
-	}
+	public BoardTests() => board = Board();
 
 	static Vector3 Centre(int x, int y) => new Vector3(x - 3.5f, 0, y - 3.5f);
-
-	/// <summary>Clicks the centre of cell (x, y): the camera sees cell (0, 0) at screen (0.5, 0.5).</summary>
-	void Click(float x, float y)
-	{
-		Input.Click(new Vector3(x + 0.5f, y + 0.5f));
-		Run(0.5f);
-	}
 
 	Vector3[] Highlights() => Enumerable.Range(0, board.transform.childCount).Select(board.transform.GetChild)
 		.Where(t => t.gameObject.name == "Highlight(Clone)").Select(t => t.position).ToArray();

@@ -2,54 +2,21 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
+using static Example;
 
-// Scene1: the player, the enemies and their health bars, wired as the scene wires them.
+// Scene1 as Example.Fight wires it: the player, the enemies and their health bars.
 public class FightTests : SceneTest
 {
 	static readonly string[] Attacks = { "boton1", "boton2", "boton3", "boton4", "boton6" };
-
-	public FightTests() => Add<Camera>("Main Camera").transform.position = new Vector3(0, 10, -10);
-
-	static Enemy_Mecanim_Control_melee Enemy(string name)
-	{
-		var enemy = Add<Enemy_Mecanim_Control_melee>(name);
-		enemy.gameObject.AddComponent<Animator>();
-		enemy.gameObject.AddComponent<CapsuleCollider>();
-		enemy.gameObject.AddComponent<CharacterController>();
-		enemy.gameObject.AddComponent<AudioSource>();
-		enemy.puntoA = new GameObject("puntoA");
-		enemy.puntoB = new GameObject("puntoB");
-		enemy.espada = new GameObject("espada");
-		enemy.escudo = new GameObject("escudo");
-		enemy.escudo.transform.position = new Vector3(0, 0, 5);
-		enemy.moveJoystick = Joystick();
-		enemy.audio_sword1 = new AudioClip { name = "sword1" };
-		enemy.audio_sword_swish = new AudioClip { name = "swish" };
-		enemy.audio_swordB6 = new AudioClip { name = "swordB6" };
-		return enemy;
-	}
-
-	/// <summary>Hits target as the engine does: OnTriggerEnter from an object named from.</summary>
-	static void Hit(Component target, string from, int times = 1)
-	{
-		var weapon = Add<BoxCollider>(from);
-		for (int i = 0; i < times; i++) target.gameObject.SendMessage("OnTriggerEnter", weapon);
-	}
 
 	static string Active => SceneManager.GetActiveScene().name;
 
 	[Fact]
 	public void PlayerLosesHealthPerHitAndLosesAtZero()
 	{
-		var player = Add<Mecanim_Control_melee>("Player");
-		var barra = Add<Barra>("Canvas");
-		barra.gameObj = player;
-		barra.valText = Add<Text>("valText");
-		barra.texto_Game_Over = Add<Text>("Game Over");
-		barra.gameObj1 = player.gameObject;
-		barra.gameObj2 = Joystick().gameObject;
+		var barra = Fight(1).player;
+		var player = barra.gameObj;
 
 		Hit(player, "Group1_normal", 10);
 		Run(0.5f);
@@ -74,14 +41,7 @@ public class FightTests : SceneTest
 	{
 		PlayerPrefs.SetInt("Level_Select", levelSelect);
 		PlayerPrefs.SetInt("Level", level);
-		var barra = Add<Barra_Enemy>("Canvas");
-		barra.ClassgameObj1 = Enemy("Enemy1");
-		barra.ClassgameObj2 = Enemy("Enemy2");
-		barra.gameObj1 = barra.ClassgameObj1.gameObject;
-		barra.gameObj2 = barra.ClassgameObj2.gameObject;
-		barra.Text1 = Add<Text>("Text1");
-		barra.Text2 = Add<Text>("Text2");
-		barra.texto_level = Add<Text>("texto_level");
+		var barra = Fight(2).enemies;
 		Run(0.5f);
 		return barra;
 	}
@@ -133,7 +93,7 @@ public class FightTests : SceneTest
 	[Fact]
 	public void TheEnemyAttacksEveryThreeSeconds()
 	{
-		var enemy = Enemy("Enemy");
+		var enemy = Fight(1).enemies.ClassgameObj1;
 		Run(0.5f);
 		var punto = enemy.puntoA.transform.position;
 		Assert.InRange(Math.Abs(punto.x), 2.5f, 4.5f);
@@ -149,7 +109,7 @@ public class FightTests : SceneTest
 	[Fact]
 	public void BladesMeetingStopTheAttackAndJumpBack()
 	{
-		var enemy = Enemy("Enemy");
+		var enemy = Fight(1).enemies.ClassgameObj1;
 		Run(0.5f);
 		enemy.escudo.transform.position = new Vector3(0, 0, 0.5f);
 		var puntoA = enemy.puntoA.transform;
@@ -165,7 +125,7 @@ public class FightTests : SceneTest
 	[Fact]
 	public void SwordSoundsFollowTheBladesDistance()
 	{
-		var enemy = Enemy("Enemy");
+		var enemy = Fight(1).enemies.ClassgameObj1;
 		var audio = enemy.GetComponent<AudioSource>();
 		enemy.escudo.transform.position = new Vector3(0, 0, 1.0f);
 		Run(0.5f);
