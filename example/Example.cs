@@ -41,12 +41,6 @@ public static class Example
 
 	public static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
-	/// <summary>Runs frames of step seconds until seconds have passed.</summary>
-	public static void Run(float seconds, float step = 0.5f)
-	{
-		for (int i = 0; i < seconds / step; i++) Engine.Frame(step);
-	}
-
 	/// <summary>The level-select menu, after inicio() and cambiaColor() as the screen opens.</summary>
 	public static Menu Menu()
 	{

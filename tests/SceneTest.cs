@@ -11,4 +11,10 @@ public abstract class SceneTest
 		Engine.Clear();
 		PlayerPrefs.DeleteAll();
 	}
+
+	/// <summary>Runs frames of step seconds until seconds have passed.</summary>
+	protected static void Run(float seconds, float step = 0.5f)
+	{
+		for (int i = 0; i < seconds / step; i++) Engine.Frame(step);
+	}
 }
