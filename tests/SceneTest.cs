@@ -12,9 +12,9 @@ public abstract class SceneTest
 		PlayerPrefs.DeleteAll();
 	}
 
-	/// <summary>Runs frames of step seconds until seconds have passed.</summary>
-	protected static void Run(float seconds, float step = 0.5f)
+	/// <summary>Runs half-second frames until seconds have passed.</summary>
+	protected static void Run(float seconds)
 	{
-		for (int i = 0; i < seconds / step; i++) Engine.Frame(step);
+		for (int i = 0; i < seconds * 2; i++) Engine.Frame(0.5f);
 	}
 }
