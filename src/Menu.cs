@@ -50,8 +50,9 @@ public class Menu : MonoBehaviour
       PlayerPrefs.SetInt("Level", 1);
     }
 
-    // For saved level N, buttons 2..N are enabled and labels N+1..6 turn red.
-    switch (PlayerPrefs.GetInt("Level")) {
+    // For saved level N, buttons 2..N are enabled and labels N+1..6 turn red. Winning level 6
+    // saves 7, which shows as 6.
+    switch (Mathf.Min(PlayerPrefs.GetInt("Level"), 6)) {
       case 2:
       Button2.enabled = true;
       text3.color = new Color(255f, 0f, 0f);
@@ -92,7 +93,7 @@ public class Menu : MonoBehaviour
       Button6.enabled = true;
       break;
 
-      // Reached for level 1 and for anything above 6, which is reset to 1.
+      // Reached for level 1.
       default:
       PlayerPrefs.SetInt("Level", 1);
       text2.color = new Color(255f, 0f, 0f);

@@ -97,11 +97,11 @@ public class gameBoard : MonoBehaviour {
 			}
 
 			// Runs only when this click did not land on a white piece, so a click on another white
-			// piece reselects instead of moving.
+			// piece reselects instead of moving. The black piece answers only a move that was made.
 			if(selection!=null&&!edit){
                 MovePieceNext(selection, x, y);
+				end = SelectPiece(x, y) == selection;
                 selection = null;
-				end = true;
 			}
 
 			if (end) {
@@ -289,7 +289,7 @@ public class gameBoard : MonoBehaviour {
 		bool le = true;
 		// Moves only to a square avance marked and that no white piece occupies; otherwise the
 		// click is ignored.
-		if (r[x,y]==le && SelectPiece(x,y)==null) {
+		if (x >= 0 && x < 8 && y >= 0 && y < 8 && r[x,y]==le && SelectPiece(x,y)==null) {
 			// The old cell is cleared before the new one is set, so a piece is never stored twice.
 			pieces[h.getCurrentX(),h.getCurrentY()]=null;
 			 Debug.Log (h.getCurrentX ());

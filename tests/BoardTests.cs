@@ -60,14 +60,24 @@ public class BoardTests : SceneTest
 	}
 
 	[Fact]
-	public void AClickBesideTheBoardSelectsNothing()
+	public void AClickBesideTheBoardOrOnAFarSquareMovesNothing()
 	{
 		Click(-5, -5);
 		Assert.Empty(Highlights());
 		Click(0, 1);
-		Assert.NotNull(board.pieces[0, 0]);
 		Assert.Null(board.pieces[0, 1]);
-		Assert.NotNull(board.piecesBlack[3, 7]);
+
+		// With a piece selected, the click drops the selection and the black piece waits.
+		foreach (var (x, y) in new[] { (-5, -5), (3, 3) })
+		{
+			Click(0, 0);
+			Click(x, y);
+			Assert.Empty(Highlights());
+			Click(0, 1);
+			Assert.NotNull(board.pieces[0, 0]);
+			Assert.Null(board.pieces[0, 1]);
+			Assert.NotNull(board.piecesBlack[3, 7]);
+		}
 	}
 
 	[Fact]

@@ -24,6 +24,13 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(new[] { true, false, false, false, false, false }, Buttons(menu));
 		Assert.Equal(new[] { Red, Red, Red, Red, Red }, Colors(menu));
+
+		// Winning level 6 saves 7.
+		PlayerPrefs.SetInt("Level", 7);
+		menu.inicio();
+		menu.cambiaColor();
+		Assert.Equal(7, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(new[] { true, true, true, true, true, true }, Buttons(menu));
 	}
 
 	[Fact]

@@ -230,6 +230,11 @@ namespace UnityEngine
 		public static float Range(float minInclusive, float maxInclusive) => minInclusive + (float)random.NextDouble() * (maxInclusive - minInclusive);
 	}
 
+	public static class Mathf
+	{
+		public static int Min(int a, int b) => Math.Min(a, b);
+	}
+
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
