@@ -15,10 +15,7 @@ public class Piece : MonoBehaviour
         return r;
     }
 
-  /// <summary>
-  /// Sets both coordinates, not just X.
-  /// </summary>
-  public void setCurrentX(int currentX, int currentY)
+  public void setCurrentXY(int currentX, int currentY)
   {
     x = currentX;
     y = currentY;
@@ -26,16 +23,12 @@ public class Piece : MonoBehaviour
 
   public int getCurrentX()
   {
-    {
     return x;
-    }
   }
 
   public int getCurrentY()
   {
-    {
     return y;
-    }
   }
 
     // Start is called before the first frame update

@@ -5,10 +5,7 @@ public class PieceBlack : MonoBehaviour
     private int x_Black;
     private int y_Black;
 
-  /// <summary>
-  /// Stores both coordinates at once, not just X.
-  /// </summary>
-  public void setCurrentXBlack(int currentX, int currentY)
+  public void setCurrentXYBlack(int currentX, int currentY)
   {
     x_Black = currentX;
     y_Black = currentY;
@@ -16,15 +13,11 @@ public class PieceBlack : MonoBehaviour
 
   public int getCurrentXBlack()
   {
-    {
     return x_Black;
-    }
   }
 
   public int getCurrentYBlack()
   {
-    {
     return y_Black;
-    }
   }
 }

@@ -87,7 +87,7 @@ public class gameBoard : MonoBehaviour {
 			if (SelectPiece (x, y) != null) 
 			{
                 selection = SelectPiece(x, y);
-                selection.setCurrentX(x, y);
+                selection.setCurrentXY(x, y);
                 Hidehighlights();
                 resetR ();
                 Debug.Log ("joer QUE SI");
@@ -259,7 +259,7 @@ public class gameBoard : MonoBehaviour {
 		go.transform.SetParent (transform);
 		PieceBlack p = go.GetComponent<PieceBlack> ();
 		piecesBlack [x, y] = p;
-		piecesBlack [x, y].setCurrentXBlack (x, y);
+		piecesBlack [x, y].setCurrentXYBlack (x, y);
 		MovePieceBlack (p, x, y);
 	}
 
@@ -310,7 +310,7 @@ public class gameBoard : MonoBehaviour {
 			piecesBlack [x, y] = h;
 			// Keeps the piece's stored coordinates in step with its array cell, which the next
 			// move reads to clear the old cell.
-			piecesBlack [x, y].setCurrentXBlack (x, y);
+			piecesBlack [x, y].setCurrentXYBlack (x, y);
 			resetR();
 		}
 	}
@@ -319,7 +319,7 @@ public class gameBoard : MonoBehaviour {
 		h.transform.position = Vector3.right * x + Vector3.forward * y+
 			boardoffset + pieceoffset;
 		piecesBlack [x, y] = h;
-		piecesBlack [x, y].setCurrentXBlack (x, y);
+		piecesBlack [x, y].setCurrentXYBlack (x, y);
 	}
 	private void MovePiece(Piece h,int x,int y){
 		h.transform.position = Vector3.right * x + Vector3.forward * y+
