@@ -38,7 +38,6 @@ public class Enemy_Mecanim_Control_melee: MonoBehaviour {
 		startColliderHeight = collider1.height;
 		startCharacterHeight = character.height;
 		ContadorContactos=0;
-		Vector3 despl= puntoA.transform.position;
 		
 		// The integer Random.Range excludes its upper bound, so this returns 0 or 1 and each sign
 		// is a 50/50 pick.

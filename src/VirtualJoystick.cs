@@ -28,10 +28,7 @@ public class VirtualJoystick : MonoBehaviour, IDragHandler, IPointerUpHandler, I
         pos.x = (pos.x / this.bgImg.rectTransform.sizeDelta.x);
         pos.y = (pos.y / this.bgImg.rectTransform.sizeDelta.y);
 
-        float x = pos.x;
-        float y = pos.y;
-
-        this.InputDirection = new Vector3(x, 0, y);
+        this.InputDirection = new Vector3(pos.x, 0, pos.y);
         // Past magnitude 0.5 the previous direction is kept, so the knob stops at its last
         // in-range spot.
         this.InputDirection = (this.InputDirection.magnitude > 0.5) ? this.InputDirection_ant : this.InputDirection;

@@ -245,8 +245,7 @@ public class gameBoard : MonoBehaviour {
 	}
 		
 	private void GeneratePiece(int x,int y){
-		GameObject go;
-		go = Instantiate (whitePiecePrefab) as GameObject;
+		GameObject go = Instantiate (whitePiecePrefab);
 		go.transform.SetParent (transform);
 		Piece p = go.GetComponent<Piece> ();
 		pieces [x, y] = p;
@@ -254,8 +253,7 @@ public class gameBoard : MonoBehaviour {
 	}
 
 	private void GeneratePieceBlack(int x,int y){
-		GameObject go;
-		go = Instantiate (blackPiecePrefab) as GameObject;
+		GameObject go = Instantiate (blackPiecePrefab);
 		go.transform.SetParent (transform);
 		PieceBlack p = go.GetComponent<PieceBlack> ();
 		piecesBlack [x, y] = p;
@@ -275,7 +273,7 @@ public class gameBoard : MonoBehaviour {
             for (int j = 0; j < 8; j++)
                 if (moves[i, j])
                 {
-                    GameObject go = Instantiate(highlightPrefab) as GameObject;
+                    GameObject go = Instantiate(highlightPrefab);
                     go.transform.SetParent(transform);
                     go.SetActive(true);
                     highlights.Add(go);
@@ -286,10 +284,9 @@ public class gameBoard : MonoBehaviour {
     }
 
 	private void MovePieceNext(Piece h, int x , int y){
-		bool le = true;
 		// Moves only to a square avance marked and that no white piece occupies; otherwise the
 		// click is ignored.
-		if (x >= 0 && x < 8 && y >= 0 && y < 8 && r[x,y]==le && SelectPiece(x,y)==null) {
+		if (x >= 0 && x < 8 && y >= 0 && y < 8 && r[x,y] && SelectPiece(x,y)==null) {
 			// The old cell is cleared before the new one is set, so a piece is never stored twice.
 			pieces[h.getCurrentX(),h.getCurrentY()]=null;
 			 Debug.Log (h.getCurrentX ());

@@ -59,7 +59,7 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
 
-		public static Object Instantiate(Object original) => ((GameObject)original).Clone();
+		public static T Instantiate<T>(T original) where T : Object => (T)(Object)(original as GameObject).Clone();
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 		/// <summary>Takes obj out at the end of the first frame at which t seconds have passed.</summary>
 		public static void Destroy(Object obj, float t) => Engine.doomed.Add((obj, Time.time + t));
