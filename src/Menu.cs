@@ -39,8 +39,8 @@ public class Menu : MonoBehaviour
   /// <summary>
   /// Saves the chosen level before the scene switch so the choice survives the load.
   /// </summary>
-  public void jugar(int LevelName) {
-    PlayerPrefs.SetInt("Level_Select", LevelName);
+  public void jugar(int level) {
+    PlayerPrefs.SetInt("Level_Select", level);
     SceneManager.LoadScene("Scene1");
   }
 
